@@ -1,0 +1,88 @@
+using UnityEngine;
+using Xunit;
+
+public class FirstMenuTests
+{
+    [Fact]
+    public void FirstLaunchSavesTheDeviceLanguageAndLabelsFollowIt()
+    {
+        var play = new Play(lang: "tr_TR.UTF-8", name: null);
+        var screen = play.Run("show");
+        Assert.Contains("LoadingText: Yükleniyor..", screen);
+        Assert.Contains("NamePlaceholder: isim Gir!..", screen);
+        Assert.Contains("NextLabel: ileri", screen);
+        Assert.Equal("Turkish", PlayerPrefs.GetString("Dil"));
+    }
+
+    [Fact]
+    public void ASavedLanguageOutlivesAnotherDeviceLanguage()
+    {
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetString("Dil", "French");
+        new Play(lang: "de_DE.UTF-8", name: null, keepPrefs: true);
+        Assert.Equal("Suivant", Play.Text("NextLabel"));
+        Assert.Equal("French", PlayerPrefs.GetString("Dil"));
+    }
+
+    [Fact]
+    public void AnUnlistedDeviceLanguageIsSavedByNameAndKeepsTheSceneTexts()
+    {
+        new Play(lang: "ja_JP.UTF-8", name: null);
+        Assert.Equal("Japanese", PlayerPrefs.GetString("Dil"));
+        Assert.Equal("Next", Play.Text("NextLabel"));
+    }
+
+    [Fact]
+    public void NicknameIsSavedAndCarSceneLoadsWithTheProgressBar()
+    {
+        var play = new Play(name: null);
+        play.Run("type Ayla\ntap FirstMenu.IsimGirNext\nwait 0.03");
+        var bar = Play.Get<UnityEngine.UI.Image>("LoadBar");
+        Assert.InRange(bar.fillAmount, 0.01f, 0.99f);
+        Assert.Contains("scene: CarScene", play.Run("wait 1\nshow"));
+        Assert.Equal("Ayla", PlayerPrefs.GetString("PlayerIsim"));
+    }
+
+    [Fact]
+    public void ASavedNameSkipsTheNamePanel()
+    {
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetString("PlayerIsim", "Ayla");
+        var play = new Play(name: null, keepPrefs: true);
+        Assert.False(Play.Shown("NamePanel"));
+        Assert.Contains("scene: CarScene", play.Run("wait 1\nshow"));
+    }
+
+    [Fact]
+    public void AnEmptyNameIsSavedEmptySoTheNextStartAsksAgain()
+    {
+        var play = new Play(name: null);
+        play.Run("type\ntap FirstMenu.IsimGirNext\nwait 1");
+        Assert.Equal("", PlayerPrefs.GetString("PlayerIsim"));
+        new Play(name: null, keepPrefs: true);
+        Assert.True(Play.Shown("NamePanel"));
+    }
+
+    [Theory]
+    [InlineData("Off", 0f)]
+    [InlineData("", 0.6f)]
+    public void TheSavedSoundSettingIsApplied(string saved, float volume)
+    {
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetString("SesKayit", saved);
+        new Play(name: null, keepPrefs: true);
+        Assert.Equal(volume, AudioListener.volume);
+    }
+
+    [Fact]
+    public void OneMusicObjectIsKeptAcrossScenes()
+    {
+        var play = new Play();
+        var music = GameObject.Find("sound");
+        Assert.NotNull(music);
+        Application.LoadLevel(0);
+        play.Run("wait 0.1");
+        Assert.Same(music, GameObject.Find("sound"));
+        Assert.Single(Engine.Objects, o => o.name == "sound");
+    }
+}
