@@ -775,7 +775,7 @@ public class CarOzellik : MonoBehaviour {
 				}
 				
 			}
-			else if(player3>=player1 && player3>=player2){
+			else if(player3>=me && player3>=player2){
 				sira2.text=string.Empty+isim3;
 				sira2.color=farkliColor;
 				pn2.text=string.Empty+(int)player3;

@@ -449,46 +449,46 @@ public class GameController : MonoBehaviour {
                     // only for levels 1 to 14. Other level numbers still save the best locally.
                     if(CarSelect.baglantiDurumu){
                     if(levelSayisi == 1)
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_1",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_1",(long)driftScore);
                     
                     else if(levelSayisi == 2)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_2",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_2",(long)driftScore);
                     
                     else if(levelSayisi == 3)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_3",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_3",(long)driftScore);
                     
                     else if(levelSayisi == 4)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_4",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_4",(long)driftScore);
                     
                     else if(levelSayisi == 5)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_5",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_5",(long)driftScore);
                     
                     else if(levelSayisi == 6)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_6",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_6",(long)driftScore);
                     
                     else if(levelSayisi == 7)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_7",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_7",(long)driftScore);
                     
                     else if(levelSayisi == 8)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_8",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_8",(long)driftScore);
                     
                     else if(levelSayisi == 9)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_9",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_9",(long)driftScore);
                     
                     else if(levelSayisi == 10)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_10",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_10",(long)driftScore);
                     
                     else if(levelSayisi == 11)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_11",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_11",(long)driftScore);
                     
                     else if(levelSayisi == 12)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_12",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_12",(long)driftScore);
                     
                     else if(levelSayisi == 13)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_13",(long)driftScore);
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_13",(long)driftScore);
                     
                     else if(levelSayisi == 14)                    
-                    GooglePlayManager.instance.SubmitScoreById("LEADERBOARD_ID_14",(long)driftScore);                    
+                    GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID_14",(long)driftScore);                    
                     }
                     
                     // There is no fallback branch here. For English or any other language,
@@ -815,21 +815,21 @@ public class GameController : MonoBehaviour {
             }
             else if(yolKacinci == 11)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[12] + yolUzaklik[13] 
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[11] + yolUzaklik[12] + yolUzaklik[13] 
             + yolUzaklik[14] + yolUzaklik[15] + yolUzaklik[16] + yolUzaklik[17] + yolUzaklik[18] + yolUzaklik[19]+ yolUzaklik[20]
             + yolUzaklik[21] + yolUzaklik[22] + yolUzaklik[23] + yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 12;}
             }
             else if(yolKacinci == 12)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[13] + yolUzaklik[14]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[12] + yolUzaklik[13] + yolUzaklik[14]
             + yolUzaklik[15] + yolUzaklik[16] + yolUzaklik[17] + yolUzaklik[18]+ yolUzaklik[19]+ yolUzaklik[20]
             + yolUzaklik[21] + yolUzaklik[22] + yolUzaklik[23] + yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 13;}
             }
             else if(yolKacinci == 13)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[14]+ yolUzaklik[15]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[13] + yolUzaklik[14]+ yolUzaklik[15]
             + yolUzaklik[16] + yolUzaklik[17] + yolUzaklik[18]+ yolUzaklik[19]+ yolUzaklik[20]+ yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23]
             + yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap )
@@ -842,26 +842,26 @@ public class GameController : MonoBehaviour {
             }
             else if(yolKacinci == 14)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[15]+ yolUzaklik[16] 
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[14] + yolUzaklik[15]+ yolUzaklik[16] 
             + yolUzaklik[17] + yolUzaklik[18]+ yolUzaklik[19]+ yolUzaklik[20]+ yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23]
             + yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 15;}
             }
             else if(yolKacinci == 15)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[16] + yolUzaklik[17]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[15] + yolUzaklik[16] + yolUzaklik[17]
             + yolUzaklik[18]+ yolUzaklik[19]+ yolUzaklik[20]+ yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23] + yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 16;}
             }
             else if(yolKacinci == 16)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[17] + yolUzaklik[18]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[16] + yolUzaklik[17] + yolUzaklik[18]
             + yolUzaklik[19] + yolUzaklik[20] + yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23]+ yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 17;}
             }
             else if(yolKacinci == 17)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[18] + yolUzaklik[19]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[17] + yolUzaklik[18] + yolUzaklik[19]
             + yolUzaklik[20] + yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23]+ yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap )
                 {
@@ -875,37 +875,37 @@ public class GameController : MonoBehaviour {
             }
             else if(yolKacinci == 18)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[19] + yolUzaklik[20]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[18] + yolUzaklik[19] + yolUzaklik[20]
             + yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23]+ yolUzaklik[24]  ;
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 19;}
             }
             else if(yolKacinci == 19)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[20] + yolUzaklik[21] 
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[19] + yolUzaklik[20] + yolUzaklik[21] 
             + yolUzaklik[22] + yolUzaklik[23] + yolUzaklik[24];
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 20;}
             }
             else if(yolKacinci == 20)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[21] + yolUzaklik[22]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[20] + yolUzaklik[21] + yolUzaklik[22]
             + yolUzaklik[23] + yolUzaklik[24];
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 21;}
             }
             else if(yolKacinci == 21)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[22]+ yolUzaklik[23]
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[21] + yolUzaklik[22]+ yolUzaklik[23]
             + yolUzaklik[24];
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 22;}
             }
             else if(yolKacinci == 22)
             {
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position)+ yolUzaklik[23]+ yolUzaklik[24];
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[22]+ yolUzaklik[23]+ yolUzaklik[24];
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap ){yolKacinci = 23;}
             }
             else if(yolKacinci == 23)
             {
 
-            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[24];
+            aracFinishMesafe = Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) + yolUzaklik[23] + yolUzaklik[24];
                 if(Vector3.Distance(playerObj.transform.position,yolMesafe[yolKacinci].position) < yolYariCap )
                 {
                     yolMesafe[yolKacinci + 1].gameObject.tag = "finish" ;

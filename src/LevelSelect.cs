@@ -162,7 +162,7 @@ public class LevelSelect : MonoBehaviour {
 			uyariPanel.SetActive (true);
 			uyariText.text = "You lost zone 12. You should get It back!";
 			levelImage [sonLevelSayisi-1].color = Color.red;
-			LevelSayi (11);
+			LevelSayi (12);
 			kaybedilenBolge [12] = 1;
 		} else {
 			LevelSayi (levelSayiKayit);
