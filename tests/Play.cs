@@ -38,10 +38,12 @@ public class Play
     {
         output.GetStringBuilder().Clear();
         foreach (var line in actions.Split('\n')) Game.Do(line, output);
+        Assert.Equal(0, Engine.ErrorCount);
         return output.ToString();
     }
 
-    public static T Get<T>(string name) where T : Component => GameObject.Find(name)?.GetComponent<T>();
+    /// <summary>A component of the object of that name, shown or not.</summary>
+    public static T Get<T>(string name) where T : Component => Engine.Objects.FirstOrDefault(o => o.name == name)?.GetComponent<T>();
     public static string Text(string name) => Get<Text>(name)?.text;
     public static bool Shown(string name) => GameObject.Find(name) != null;
     public static T Script<T>() where T : Component => Game.Find<T>();
