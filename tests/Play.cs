@@ -33,13 +33,14 @@ public class Play
         if (name != null) Run("wait 0.5");
     }
 
-    /// <summary>Runs the actions and returns what they printed.</summary>
+    /// <summary>Runs the actions and returns what was printed since the last run.</summary>
     public string Run(string actions)
     {
-        output.GetStringBuilder().Clear();
         foreach (var line in actions.Split('\n')) Game.Do(line, output);
         Assert.Equal(0, Engine.ErrorCount);
-        return output.ToString();
+        var printed = output.ToString();
+        output.GetStringBuilder().Clear();
+        return printed;
     }
 
     /// <summary>A component of the object of that name, shown or not.</summary>
