@@ -8,13 +8,6 @@ using Xunit;
 
 public class CarSceneTests
 {
-    static Play WithMoney(float money, string lang = "en_US.UTF-8")
-    {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetFloat("ToplamPara", money);
-        return new Play(lang: lang, keepPrefs: true);
-    }
-
     [Fact]
     public void ArrowsStepThroughSevenCarsWithPricesAndStats()
     {
@@ -37,7 +30,8 @@ public class CarSceneTests
     [InlineData(5001f, true, 1f)]
     public void ACarIsBoughtOnlyWithMoreMoneyThanItsPrice(float money, bool bought, float left)
     {
-        var play = WithMoney(money);
+        Play.Saved(("ToplamPara", money));
+        var play = new Play(keepPrefs: true);
         play.Run("tap CarSelect.ArabaDegisSaga\ntap CarSelect.ArabaDegisSaga\ntap CarSelect.SelectCar");
         Assert.Equal(bought ? 1 : 0, PlayerPrefs.GetInt("Car3"));
         Assert.Equal(left, PlayerPrefs.GetFloat("ToplamPara"));
@@ -129,8 +123,7 @@ public class CarSceneTests
                 try { var c = server.GetContext(); c.Response.StatusCode = 200; c.Response.Close(); } catch (Exception) { return; }
             }
         });
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetFloat("BestScore1", 1234.9f);
+        Play.Saved(("BestScore1", 1234.9f));
         var play = new Play(keepPrefs: true, wwwBase: "http://127.0.0.1:" + port);
         Assert.True(CarSelect.baglantiDurumu);
         Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.state);

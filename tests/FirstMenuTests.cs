@@ -17,8 +17,7 @@ public class FirstMenuTests
     [Fact]
     public void ASavedLanguageOutlivesAnotherDeviceLanguage()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetString("Dil", "French");
+        Play.Saved(("Dil", "French"));
         new Play(lang: "de_DE.UTF-8", name: null, keepPrefs: true);
         Assert.Equal("Suivant", Play.Text("NextLabel"));
         Assert.Equal("French", PlayerPrefs.GetString("Dil"));
@@ -46,8 +45,7 @@ public class FirstMenuTests
     [Fact]
     public void ASavedNameSkipsTheNamePanel()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetString("PlayerIsim", "Ayla");
+        Play.Saved(("PlayerIsim", "Ayla"));
         var play = new Play(name: null, keepPrefs: true);
         Assert.False(Play.Shown("NamePanel"));
         Assert.Contains("scene: CarScene", play.Run("wait 1\nshow"));
@@ -68,8 +66,7 @@ public class FirstMenuTests
     [InlineData("", 0.6f)]
     public void TheSavedSoundSettingIsApplied(string saved, float volume)
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetString("SesKayit", saved);
+        Play.Saved(("SesKayit", saved));
         new Play(name: null, keepPrefs: true);
         Assert.Equal(volume, AudioListener.volume);
     }

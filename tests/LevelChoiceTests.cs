@@ -3,10 +3,9 @@ using Xunit;
 
 public class LevelChoiceTests
 {
-    static Play With(params (string key, int value)[] saved)
+    static Play With(params (string key, object value)[] saved)
     {
-        PlayerPrefs.DeleteAll();
-        foreach (var (key, value) in saved) PlayerPrefs.SetInt(key, value);
+        Play.Saved(saved);
         return new Play(keepPrefs: true);
     }
 
@@ -33,8 +32,7 @@ public class LevelChoiceTests
     [InlineData(7, 0, "5250", 7000f)]
     public void LevelPricesGrowWithTheLevelsScore(int level, int score, string shown, float charged)
     {
-        var play = With(("LevelSayi", 13), ("Level" + level, score));
-        PlayerPrefs.SetFloat("ToplamPara", 10000);
+        var play = With(("LevelSayi", 13), ("Level" + level, score), ("ToplamPara", 10000f));
         play.Run("tap LevelSelect.LevelSayi " + level);
         Assert.Equal(shown, Play.Text("LevelPrice"));
         play.Run("tap LevelSelect.LevelGit");
@@ -107,9 +105,7 @@ public class LevelChoiceTests
     [Fact]
     public void FreeDriftPagesShowSavedBestsAndLoadATrackInFreeMode()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetFloat("BestScore4", 2500.7f);
-        var play = new Play(keepPrefs: true);
+        var play = With(("BestScore4", 2500.7f));
         play.Run("tap CarSelect.SelectCar\ntap LevelSelect.FreeAc");
         Assert.True(Play.Shown("Track1"));
         Assert.False(Play.Shown("PageLeft"));

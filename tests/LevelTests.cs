@@ -8,13 +8,10 @@ using Xunit;
 public class LevelTests
 {
     /// <summary>Starts career level n (or free drift on track n) from the car scene and waits for GO.</summary>
-    static Play Level(int n, bool free = false, float money = 0, int levelsWon = 0, string lang = "en_US.UTF-8")
+    static Play Level(int n, bool free = false, float money = 0, int levelsWon = 0, string language = "English")
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetFloat("ToplamPara", money);
-        PlayerPrefs.SetInt("LevelSayi", levelsWon);
-        PlayerPrefs.SetString("Dil", lang == "tr_TR.UTF-8" ? "Turkish" : "English");
-        var play = new Play(lang: lang, keepPrefs: true);
+        Play.Saved(("ToplamPara", money), ("LevelSayi", levelsWon), ("Dil", language));
+        var play = new Play(keepPrefs: true);
         play.Run(free ? "tap LevelSelect.FreeDriftGit " + n : "tap LevelSelect.LevelSayi " + n + "\ntap LevelSelect.LevelGit");
         play.Run("wait 5");
         return play;
@@ -27,8 +24,7 @@ public class LevelTests
     [Fact]
     public void TheChosenCarIsSpawnedFollowedAndStartedByTheCountdown()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("Car3", 1);
+        Play.Saved(("Car3", 1));
         var play = new Play(keepPrefs: true);
         play.Run("tap CarSelect.ArabaDegisSaga\ntap CarSelect.ArabaDegisSaga\ntap CarSelect.SelectCar\ntap LevelSelect.LevelSayi 1\ntap LevelSelect.LevelGit\nwait 0.5");
         var game = Play.Script<GameController>();
@@ -89,7 +85,6 @@ public class LevelTests
     [Fact]
     public void AWinPaysTheRewardTimesTheWinsAndLevelSayiOnlyGrows()
     {
-        PlayerPrefs.DeleteAll();
         var play = Level(1, money: 100000, levelsWon: 5);
         PlayerPrefs.SetInt("Level1", 2);
         CarSelect.secilenArabaNo = 6;
@@ -272,7 +267,7 @@ public class LevelTests
     [Fact]
     public void LevelTextsFollowTheSavedLanguage()
     {
-        Level(1, lang: "tr_TR.UTF-8");
+        Level(1, language: "Turkish");
         Assert.Equal("Tekrar Oyna", Play.Text("PauseMenuRestart"));
         Assert.Equal("Devam", Play.Text("ResumeLabel"));
         Assert.Equal("Süre doldu", Play.Text("TimeUpLabel"));

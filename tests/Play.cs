@@ -33,6 +33,16 @@ public class Play
         if (name != null) Run("wait 0.5");
     }
 
+    /// <summary>Saves only these prefs, as an earlier run would have; start with keepPrefs to use them.</summary>
+    public static void Saved(params (string key, object value)[] values)
+    {
+        PlayerPrefs.DeleteAll();
+        foreach (var (key, value) in values)
+            if (value is int i) PlayerPrefs.SetInt(key, i);
+            else if (value is float f) PlayerPrefs.SetFloat(key, f);
+            else PlayerPrefs.SetString(key, (string)value);
+    }
+
     /// <summary>Runs the actions and returns what was printed since the last run.</summary>
     public string Run(string actions)
     {
