@@ -17,7 +17,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public static class Input
     {
@@ -114,7 +114,6 @@ namespace UnityEngine
     public class WWW : YieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
-        public string text { get; }
         public string error { get; }
         public bool isDone => true;
 
@@ -125,7 +124,6 @@ namespace UnityEngine
             try
             {
                 using var response = client.Send(new HttpRequestMessage(HttpMethod.Get, local.TrimEnd('/') + new Uri(url).PathAndQuery));
-                text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
                 if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
             }
             catch (Exception e) { error = e.Message; }
