@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -71,7 +70,6 @@ namespace UnityEngine
             {
                 // A RectTransform replaces the plain Transform, as on a UI object.
                 t.CopyFrom(transform);
-                foreach (var child in children) child.transform.parentObject = this;
                 components[0] = t;
                 return c;
             }
