@@ -66,7 +66,7 @@ public static class Scenes
     static GameObject VideoPrompt(GameObject parent, string name, MenuPaket menu, int i)
     {
         var prompt = Obj(name, parent, false);
-        menu.yeterliPara[i] = Label(prompt, name + "Title", i == 2 ? "Free money" : "Not enough money!");
+        menu.yeterliPara[i] = Label(prompt, name + "Title", "Not enough money!");
         menu.watchText[i] = Label(prompt, name + "Text", "Watch a video to earn 1000!");
         menu.watchButtonText[i] = Label(prompt, name + "Watch", "Watch");
         menu.watchBackText[i] = Label(prompt, name + "Back", "Back");

@@ -263,6 +263,7 @@ public class CarOzellik : MonoBehaviour {
 				driftScore=driftScore;
 				if(max.freeOyunBitti){
 					me=me+driftScore;
+					driftScore=0;
 					max.driftScore=me;
 					
 					
@@ -578,6 +579,7 @@ public class CarOzellik : MonoBehaviour {
 			if(other.tag == "Puan" ){
 				
 				me=me+driftScore;
+				driftScore=0;
 				
 				
 				float player1Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
@@ -600,6 +602,7 @@ public class CarOzellik : MonoBehaviour {
 			if(other.tag=="finish"){
 				
 				me=me+driftScore;
+				driftScore=0;
 				// The controller receives the player's total before the rivals' final amounts are
 				// added.
 				max.driftScore=me;

@@ -208,7 +208,7 @@ public class CarSelect : MonoBehaviour
             }
             else if (dilPaketi == "German")
             {
-                carSelectButtonText.text =  ("zurück");
+                carSelectButtonText.text =  ("Nächster");
             }
             else if (dilPaketi == "Spanish")
             {
@@ -245,7 +245,7 @@ public class CarSelect : MonoBehaviour
             }
             else if (dilPaketi == "German")
             {
-                carSelectButtonText.text =  ("zurück");
+                carSelectButtonText.text =  ("Nächster");
             }
             else if (dilPaketi == "Spanish")
             {
@@ -324,7 +324,7 @@ public class CarSelect : MonoBehaviour
                 }
                 else if (dilPaketi == "German")
                 {
-                    carSelectButtonText.text = ("zurück");
+                    carSelectButtonText.text = ("Nächster");
                 }
                 else if (dilPaketi == "Spanish")
                 {
@@ -400,7 +400,7 @@ public class CarSelect : MonoBehaviour
                 }
                 else if (dilPaketi == "German")
                 {
-                    carSelectButtonText.text =  ("zurück");
+                    carSelectButtonText.text =  ("Nächster");
                 }
                 else if (dilPaketi == "Spanish")
                 {
@@ -475,7 +475,7 @@ public class CarSelect : MonoBehaviour
                 }
                 else if (dilPaketi == "German")
                 {
-                    carSelectButtonText.text =  ("zurück");
+                    carSelectButtonText.text =  ("Nächster");
                 }
                 else if (dilPaketi == "Spanish")
                 {
@@ -550,7 +550,7 @@ public class CarSelect : MonoBehaviour
                 }
                 else if (dilPaketi == "German")
                 {
-                    carSelectButtonText.text =  ("zurück");
+                    carSelectButtonText.text =  ("Nächster");
                 }
                 else if (dilPaketi == "Spanish")
                 {
@@ -626,7 +626,7 @@ public class CarSelect : MonoBehaviour
                 }
                 else if (dilPaketi == "German")
                 {
-                    carSelectButtonText.text = ("zurück");
+                    carSelectButtonText.text = ("Nächster");
                 }
                 else if (dilPaketi == "Spanish")
                 {

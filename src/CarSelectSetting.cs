@@ -26,14 +26,14 @@ public class CarSelectSetting : MonoBehaviour
         {
             volumeOnOff = "On";
         }
-        if (volumeOnOff == "On")
+        if (volumeOnOff == "On" || volumeOnOff == "开放")
         {
             volumeOnOffText.color = Color.green;
             // Startup uses 0.6, but the toggle in VolumeOnOff uses 1, so the volume changes after
             // toggling off and on again.
             AudioListener.volume = 0.6f;
         }
-        else if (volumeOnOff == "Off")
+        else if (volumeOnOff == "Off" || volumeOnOff == "关闭")
         {
             AudioListener.volume = 0f;
             volumeOnOffText.color = Color.red;
@@ -82,8 +82,8 @@ public class CarSelectSetting : MonoBehaviour
 
     public void VolumeOnOff()
     {
-        // A saved Chinese label is stored as-is. Start only recognises "On" and "Off", so after a
-        // restart it leaves the volume unchanged but shows that label.
+        // A saved Chinese label is stored as-is; Start and the other scenes read it as "On" or
+        // "Off".
         if (volumeOnOff == "On"|| volumeOnOff =="开放")
         {
             if (dilPaketi == "Chinese")

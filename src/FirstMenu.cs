@@ -22,9 +22,9 @@ public class FirstMenu : MonoBehaviour {
         // the string is still null and neither branch sets the volume.
         IsimAcar ();
 
-        if (volumeOnOff == "On") {
+        if (volumeOnOff == "On" || volumeOnOff == "开放") {
             AudioListener.volume = 0.6f;
-        } else if (volumeOnOff == "Off") {
+        } else if (volumeOnOff == "Off" || volumeOnOff == "关闭") {
             AudioListener.volume = 0.0f;
         }
     }

@@ -133,13 +133,13 @@ public class GameController : MonoBehaviour {
 
 
 
-        // A saved value other than "On" or "Off", including none, leaves AudioListener.volume
-        // unchanged here. Update later treats an empty value as "On".
-        if(volumeOnOff == "On"){        
+        // A saved value other than "On" or "Off" or their Chinese labels, including none, leaves
+        // AudioListener.volume unchanged here. Update later treats an empty value as "On".
+        if(volumeOnOff == "On" || volumeOnOff == "开放"){        
         AudioListener.volume = 0.6f;
         }
 
-        else if(volumeOnOff == "Off"){        
+        else if(volumeOnOff == "Off" || volumeOnOff == "关闭"){        
         AudioListener.volume = 0;
         }
         
@@ -248,8 +248,8 @@ public class GameController : MonoBehaviour {
         else if(!pauseMenu.activeSelf && !completeMenuFree.activeSelf && !gameOverMenu.activeSelf){
             Time.timeScale= 1; 
             // An empty or missing sound setting counts as on, so a fresh install plays at 0.6.
-            if(volumeOnOff == "On" || volumeOnOff == null || volumeOnOff == string.Empty){ AudioListener.volume = 0.6f;}
-            else if (volumeOnOff == "Off"){ AudioListener.volume = 0;}
+            if(volumeOnOff == "On" || volumeOnOff == "开放" || volumeOnOff == null || volumeOnOff == string.Empty){ AudioListener.volume = 0.6f;}
+            else if (volumeOnOff == "Off" || volumeOnOff == "关闭"){ AudioListener.volume = 0;}
         }
         
         // Driving logic runs only after GO and before the car reports game over or finish. Career

@@ -22,6 +22,11 @@ public class IlkMenuDil : MonoBehaviour
             // The SystemLanguage enum name, such as "Turkish" or "French", is stored so it can be
             // compared with the same literals used here and in LevelDil and MenuPaket.
             dilPaketi = Application.systemLanguage.ToString();
+            // Simplified and traditional Chinese are saved as "Chinese", the name compared below.
+            if (dilPaketi.StartsWith("Chinese"))
+            {
+                dilPaketi = "Chinese";
+            }
 
             if (dilPaketi == null)
             {
@@ -59,7 +64,7 @@ public class IlkMenuDil : MonoBehaviour
         else if (dilPaketi == "German")
         {
             loadingText.text = "wird gladen..";
-            ileriText.text = "zurück";
+            ileriText.text = "Nächster";
             isimDegisText.text = "Nickname eingeben..";
         }
 

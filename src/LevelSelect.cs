@@ -279,7 +279,7 @@ public class LevelSelect : MonoBehaviour {
 					levelMiktar.text = "" +levelNeKadar[i-3] * (levelPuan [i - 2]+2);
 					levelKazanc.text = "" +neKadarKazanc[i-3] * (levelPuan [i - 2]+2);
 				} else {
-					levelUcretDus = (levelNeKadar [i - 3] * (levelPuan [i - 2]+2f));
+					levelUcretDus = (levelNeKadar [i - 3] * (levelPuan [i - 2]+1.5f));
 					levelMiktar.text = "" +levelNeKadar[i-3] * (levelPuan [i - 2]+1.5);
 					levelKazanc.text = "" +neKadarKazanc[i-3] * (levelPuan [i - 2]+1.5);
 				}
@@ -350,13 +350,13 @@ public class LevelSelect : MonoBehaviour {
 		if (watchVideoAcik) {
 			if (UnityEngine.Advertisements.Advertisement.isReady ("hediye")) {
 				UnityEngine.Advertisements.Advertisement.Show ("hediye");
-			}
 
-			toplamPara = PlayerPrefs.GetFloat ("ToplamPara");
-			// The 1000 is added in this call whether or not the ad was ready to show.
-			toplamPara = toplamPara + 1000;
-			toplamParaText.text = "" + (int)toplamPara;
-			PlayerPrefs.SetFloat ("ToplamPara", toplamPara);
+				toplamPara = PlayerPrefs.GetFloat ("ToplamPara");
+				// The 1000 is added only when the ad was ready to show.
+				toplamPara = toplamPara + 1000;
+				toplamParaText.text = "" + (int)toplamPara;
+				PlayerPrefs.SetFloat ("ToplamPara", toplamPara);
+			}
 			if (reklamSay >= 3) {
 				watchVideoAcik = false;
 			}

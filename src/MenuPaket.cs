@@ -161,6 +161,8 @@ public class MenuPaket : MonoBehaviour {
 
         else
         {
+            // An unlisted name is shown as English, so it steps on to Chinese.
+            dilPaketi = "Chinese";
             dilAnaResim.sprite = dilResim[3];
         }
 
@@ -220,8 +222,8 @@ public class MenuPaket : MonoBehaviour {
     }
 
     /// <summary>
-    /// Writes every menu label for dilPaketi. There is no "English" branch, so for English, and for
-    /// any unlisted value, the labels keep their current text.
+    /// Writes every menu label for dilPaketi. For any unlisted value the labels keep their current
+    /// text.
     /// </summary>
     private void DilCalistir()
     {
@@ -328,6 +330,8 @@ public class MenuPaket : MonoBehaviour {
             controllerText.text = "控件";
             changeNicknameText.text = "输入名称";
 
+            freeMoneyText.text = "获得免费金钱";
+
             for (int i = 0; i < enYuksekSkorText.Length; i++)
             {
                 enYuksekSkorText[i].text = "得分最高";
@@ -338,8 +342,6 @@ public class MenuPaket : MonoBehaviour {
 
         else if (dilPaketi == "French")
         {
-            // This branch, like Spanish, does not set levelMikarText or levelKazancText, so they
-            // keep their previous text.
             loadingText.text = "Chargement..";
 
             speedText.text = "vitesse"; 
@@ -349,6 +351,8 @@ public class MenuPaket : MonoBehaviour {
             careerText2.text = "carrière";
             backText.text = "retour";
             playText.text = "jouer";
+            levelMikarText.text = "Récompense de course";
+            levelKazancText.text = "Gains de course";
             bestText.text = "Le meilleur score";
             
 
@@ -380,6 +384,8 @@ public class MenuPaket : MonoBehaviour {
             arabaRengiText.text = "peinture";
             controllerText.text = "contrôleur";
             changeNicknameText.text = "Pseudo changer";
+
+            freeMoneyText.text = "Obtenir de l'argent gratuit";
 
             for (int i = 0; i < enYuksekSkorText.Length; i++)
             {
@@ -485,6 +491,8 @@ public class MenuPaket : MonoBehaviour {
             controllerText.text = "Regler";
             changeNicknameText.text = "Gib deinen Usernamen";
 
+            freeMoneyText.text = "Kostenloses Geld holen";
+
             for (int i = 0; i < enYuksekSkorText.Length; i++)
             {
                 enYuksekSkorText[i].text = "Meine hohe Punktzahl";
@@ -503,6 +511,8 @@ public class MenuPaket : MonoBehaviour {
             careerText2.text = "carrera";
             backText.text = "Atrás";
             playText.text = "jugar";
+            levelMikarText.text = "Recompensa de carrera";
+            levelKazancText.text = "Ganancias de carrera";
             bestText.text = "mejor puntuación";
 
             volumeText.text = "sonido";
@@ -592,6 +602,59 @@ public class MenuPaket : MonoBehaviour {
             for (int i = 0; i < enYuksekSkorText.Length; i++)
             {
                 enYuksekSkorText[i].text = "Il mio punteggio più alto";
+                leaderboard[i].text = "Leaderboard";
+            }
+        }
+
+        else if (dilPaketi == "English")
+        {
+            loadingText.text = "Loading..";
+
+            speedText.text = "Speed";
+            settingText.text = "Settings";
+            freeDriftText.text = "Free Drift";
+            careerText.text = "Career";
+            careerText2.text = "Career";
+            backText.text = "Back";
+            playText.text = "Play";
+            levelMikarText.text = "Level Price";
+            levelKazancText.text = "Level Reward";
+            bestText.text = "Best scores";
+
+            volumeText.text = "Volume";
+            backSettingText.text = "Back";
+            nicknameIcText.text = "Change nickname..";
+            nicknameNextText.text = "Next";
+
+            cikisText.text = "Do you want to quit the game?";
+            noText.text = "No";
+            yesText.text = "Yes";
+
+            yeterliPara[0].text = "Not enough money!";
+            yeterliPara[1].text = "Not enough money!";
+            yeterliPara[2].text = "Not enough money!";
+
+            watchText[0].text = "Watch a video to earn 1000!";
+            watchText[1].text = "Watch a video to earn 1000!";
+            watchText[2].text = "Watch a video to earn 1000!";
+
+            watchBackText[0].text = "Back";
+            watchBackText[1].text = "Back";
+            watchBackText[2].text = "Back";
+
+            watchButtonText[0].text = "Watch";
+            watchButtonText[1].text = "Watch";
+            watchButtonText[2].text = "Watch";
+
+            arabaRengiText.text = "Paint";
+            controllerText.text = "Controller";
+            changeNicknameText.text = "Change nickname";
+
+            freeMoneyText.text = "Get free money";
+
+            for (int i = 0; i < enYuksekSkorText.Length; i++)
+            {
+                enYuksekSkorText[i].text = "My high score";
                 leaderboard[i].text = "Leaderboard";
             }
         }

@@ -25,7 +25,7 @@ public class UzakYolKapa : MonoBehaviour {
         Vector3 carAt = car.playerObj.transform.position;//aracın sonkonumunu güncelleit
 
         //Yol kapatma
-        for (int i = 1; i < yolMesh.Length; i++)
+        for (int i = 0; i < yolMesh.Length; i++)
         {
             ikiYolArasi[i] = Vector3.Distance(carAt, yolunYeri[i].position);//arac ile yol arasında mesafe
 

@@ -57,13 +57,14 @@ namespace UnityEngine
             p.Key + " " + (p.Value is int ? "int" : p.Value is float ? "float" : "string") + " " + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
     }
 
-    public enum SystemLanguage { Chinese, English, French, German, Italian, Japanese, Portuguese, Russian, Spanish, Turkish, Unknown }
+    public enum SystemLanguage { ChineseSimplified, ChineseTraditional, English, French, German, Italian, Japanese, Portuguese, Russian, Spanish, Turkish, Unknown }
 
     public static class Application
     {
         static readonly Dictionary<string, SystemLanguage> languages = new Dictionary<string, SystemLanguage>
         {
-            ["zh"] = SystemLanguage.Chinese, ["en"] = SystemLanguage.English, ["fr"] = SystemLanguage.French,
+            ["zh"] = SystemLanguage.ChineseSimplified, ["zh_tw"] = SystemLanguage.ChineseTraditional,
+            ["zh_hk"] = SystemLanguage.ChineseTraditional, ["en"] = SystemLanguage.English, ["fr"] = SystemLanguage.French,
             ["de"] = SystemLanguage.German, ["it"] = SystemLanguage.Italian, ["ja"] = SystemLanguage.Japanese,
             ["pt"] = SystemLanguage.Portuguese, ["ru"] = SystemLanguage.Russian, ["es"] = SystemLanguage.Spanish,
             ["tr"] = SystemLanguage.Turkish,
@@ -76,7 +77,8 @@ namespace UnityEngine
             {
                 var lang = Environment.GetEnvironmentVariable("LANG");
                 if (string.IsNullOrEmpty(lang) || lang == "C" || lang.StartsWith("C.") || lang == "POSIX") return SystemLanguage.English;
-                return languages.TryGetValue(lang.Split('_', '.', '@')[0].ToLowerInvariant(), out var l) ? l : SystemLanguage.Unknown;
+                var code = lang.Split('.', '@')[0].ToLowerInvariant();
+                return languages.TryGetValue(code, out var l) || languages.TryGetValue(code.Split('_')[0], out l) ? l : SystemLanguage.Unknown;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -158,6 +159,17 @@ public class CarSceneTests
     }
 
     [Fact]
+    public void AChineseSoundSettingIsReadAfterARestart()
+    {
+        Play.Saved(("Dil", "Chinese"));
+        new Play(keepPrefs: true).Run("tap CarSelectSetting.VolumeOnOff");
+        Assert.Equal("关闭", PlayerPrefs.GetString("SesKayit"));
+        new Play(keepPrefs: true);
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal(Color.red, Play.Get<Text>("VolumeSwitch").color);
+    }
+
+    [Fact]
     public void TheLanguageButtonCyclesAndRelabelsTheMenu()
     {
         var play = new Play();
@@ -174,5 +186,26 @@ public class CarSceneTests
         play.Run("tap MenuPaket.DilDegis");
         Assert.Equal("French", PlayerPrefs.GetString("Dil"));
         Assert.Same(menu.dilResim[4], menu.dilAnaResim.sprite);
+    }
+
+    [Fact]
+    public void FromItalianTheButtonRestoresTheEnglishLabelsAndAnUnlistedLanguageStepsOn()
+    {
+        new Play();
+        var english = MenuLabels();
+        Play.Saved(("Dil", "Italian"));
+        new Play(keepPrefs: true).Run("tap MenuPaket.DilDegis");
+        Assert.Equal("English", PlayerPrefs.GetString("Dil"));
+        Assert.Equal(english, MenuLabels());
+        Play.Saved(("Dil", "Russian"));
+        new Play(keepPrefs: true).Run("tap MenuPaket.DilDegis");
+        Assert.Equal("Chinese", PlayerPrefs.GetString("Dil"));
+    }
+
+    static string[] MenuLabels()
+    {
+        var menu = Play.Script<MenuPaket>();
+        return typeof(MenuPaket).GetFields().Select(f => f.GetValue(menu)).SelectMany(v => v as Text[] ?? new[] { v as Text })
+            .Where(t => t != null).Select(t => t.text).ToArray();
     }
 }

@@ -3,15 +3,17 @@ using Xunit;
 
 public class FirstMenuTests
 {
-    [Fact]
-    public void FirstLaunchSavesTheDeviceLanguageAndLabelsFollowIt()
+    [Theory]
+    [InlineData("tr_TR.UTF-8", "Turkish", "Yükleniyor..", "isim Gir!..", "ileri")]
+    [InlineData("zh_TW.UTF-8", "Chinese", "载入中", "输入名称", "下一个")]
+    public void FirstLaunchSavesTheDeviceLanguageAndLabelsFollowIt(string lang, string saved, string loading, string name, string next)
     {
-        var play = new Play(lang: "tr_TR.UTF-8", name: null);
+        var play = new Play(lang: lang, name: null);
         var screen = play.Run("show");
-        Assert.Contains("LoadingText: Yükleniyor..", screen);
-        Assert.Contains("NamePlaceholder: isim Gir!..", screen);
-        Assert.Contains("NextLabel: ileri", screen);
-        Assert.Equal("Turkish", PlayerPrefs.GetString("Dil"));
+        Assert.Contains("LoadingText: " + loading, screen);
+        Assert.Contains("NamePlaceholder: " + name, screen);
+        Assert.Contains("NextLabel: " + next, screen);
+        Assert.Equal(saved, PlayerPrefs.GetString("Dil"));
     }
 
     [Fact]

@@ -29,7 +29,7 @@ public class LevelChoiceTests
     [Theory]
     [InlineData(1, 1, "2000", 2000f)]
     [InlineData(2, 1, "3000", 3000f)]
-    [InlineData(7, 0, "5250", 7000f)]
+    [InlineData(7, 0, "5250", 5250f)]
     public void LevelPricesGrowWithTheLevelsScore(int level, int score, string shown, float charged)
     {
         var play = With(("LevelSayi", 13), ("Level" + level, score), ("ToplamPara", 10000f));

@@ -125,6 +125,20 @@ public class LevelTests
         Assert.Equal(Color.green, Play.Get<Text>("DorduncuIsim").color);
     }
 
+    [Theory]
+    [InlineData("Puan")]
+    [InlineData("finish")]
+    public void DriftBankedAtACheckpointOrTheFinishIsNotBankedAgainOnTheRoad(string tag)
+    {
+        var play = Level(1);
+        var car = Play.Script<CarOzellik>();
+        var gate = new GameObject("Gate") { tag = tag }.AddComponent<BoxCollider>();
+        car.driftScore = 50f;
+        car.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(car, new object[] { gate });
+        play.Run("wait 1");
+        Assert.Equal(50f, car.me);
+    }
+
     [Fact]
     public void TheLongTracksPercentageNeverJumpsBack()
     {
@@ -237,10 +251,13 @@ public class LevelTests
         Assert.False(Play.Shown("PauseMenu"));
         Assert.True(Time.time > time);
         var car = Play.Script<GameController>().playerObj;
+        PlayerPrefs.SetString("SesKayit", "开放");
         play.Run("tap GameController.PauseButon\ntap GameController.Restart\nwait 0.2");
         Assert.Equal(2, Application.loadedLevel);
         Assert.NotSame(car, Play.Script<GameController>().playerObj);
         Assert.Equal(1f, Time.timeScale);
+        play.Run("key escape\ntap GameController.Resume\nwait 0.1");
+        Assert.Equal(0.6f, AudioListener.volume);
         play.Run("tap GameController.MainMenu\nwait 0.2");
         Assert.Equal("CarScene", Engine.SceneName);
     }
