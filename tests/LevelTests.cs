@@ -19,7 +19,7 @@ public class LevelTests
 
     static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
     static void SetField(object o, string name, object value) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
-    static void Call(object o, string name) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, null);
+    static void Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 
     [Fact]
     public void TheChosenCarIsSpawnedFollowedAndStartedByTheCountdown()
@@ -134,7 +134,7 @@ public class LevelTests
         var car = Play.Script<CarOzellik>();
         var gate = new GameObject("Gate") { tag = tag }.AddComponent<BoxCollider>();
         car.driftScore = 50f;
-        car.GetType().GetMethod("OnTriggerEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(car, new object[] { gate });
+        Call(car, "OnTriggerEnter", gate);
         play.Run("wait 1");
         Assert.Equal(50f, car.me);
     }
