@@ -65,15 +65,15 @@ public class CarOzellik : MonoBehaviour {
 		max=GameObject.Find ("GameController").GetComponent<GameController>();
 
 		if(max.careerLevel==true){
-			sira1=birinciIsim.GetComponent<Text>() as Text;
-			sira2=ikinciIsim.GetComponent<Text>() as Text;
-			sira3=ucuncuIsim.GetComponent<Text>() as Text;
-			sira4=dorduncuIsim.GetComponent<Text>() as Text;
+			sira1=birinciIsim.GetComponent<Text>();
+			sira2=ikinciIsim.GetComponent<Text>();
+			sira3=ucuncuIsim.GetComponent<Text>();
+			sira4=dorduncuIsim.GetComponent<Text>();
 			
-			pn1=birinci.GetComponent<Text>() as Text;
-			pn2=ikinci.GetComponent<Text>() as Text;
-			pn3=ucuncu.GetComponent<Text>() as Text;
-			pn4=dorduncu.GetComponent<Text>() as Text;
+			pn1=birinci.GetComponent<Text>();
+			pn2=ikinci.GetComponent<Text>();
+			pn3=ucuncu.GetComponent<Text>();
+			pn4=dorduncu.GetComponent<Text>();
 			meString=PlayerPrefs.GetString("PlayerIsim");
 			// An unset or blank saved name falls back to "me".
 			if(meString!=string.Empty && meString!=null){
@@ -260,7 +260,6 @@ public class CarOzellik : MonoBehaviour {
 			
 			
 			else if(max.completeMenuFree.activeSelf){
-				driftScore=driftScore;
 				if(max.freeOyunBitti){
 					me=me+driftScore;
 					driftScore=0;
@@ -543,7 +542,6 @@ public class CarOzellik : MonoBehaviour {
 		
 		
 		else if(max.pauseMenu.activeSelf==true){
-			driftScore=driftScore;
 			max.driftScoreText.enabled=false;
 			driftZaman+=Time.deltaTime;
 		}
@@ -551,8 +549,6 @@ public class CarOzellik : MonoBehaviour {
 		
 		
 		else if(driftSpeedForParticleEmitter<5 && max.pauseMenu.activeSelf==false){
-			driftScore=driftScore;
-			driftZaman=driftZaman;
 			max.driftScoreText.enabled=false;
 			max.carpilarText.text=string.Empty;
 		}
