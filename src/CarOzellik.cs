@@ -578,12 +578,9 @@ public class CarOzellik : MonoBehaviour {
 				driftScore=0;
 				
 				
-				float player1Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player1=player1Score+player1;
-				float player2Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player2=player2Score+player2;
-				float player3Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player3=player3Score+player3;
+				player1+=Random.Range(max.randomScoreMin,max.randomScoreMax);
+				player2+=Random.Range(max.randomScoreMin,max.randomScoreMax);
+				player3+=Random.Range(max.randomScoreMin,max.randomScoreMax);
 				
 				
 				SiralamaHesaplama ();
@@ -602,12 +599,9 @@ public class CarOzellik : MonoBehaviour {
 				// The controller receives the player's total before the rivals' final amounts are
 				// added.
 				max.driftScore=me;
-				float player1Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player1=player1Score+player1;
-				float player2Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player2=player2Score+player2;
-				float player3Score=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player3=player3Score+player3;
+				player1+=Random.Range(max.randomScoreMin,max.randomScoreMax);
+				player2+=Random.Range(max.randomScoreMin,max.randomScoreMax);
+				player3+=Random.Range(max.randomScoreMin,max.randomScoreMax);
 				
 				SiralamaHesaplama ();
 				
