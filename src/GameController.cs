@@ -334,12 +334,10 @@ public class GameController : MonoBehaviour {
                     toplamPara = toplamPara + (arabaOzellik.me + (levelOdul * levelPuan));
                     PlayerPrefs.SetFloat("ToplamPara",toplamPara);
                     PlayerPrefs.SetInt("SonLevelSayisi",levelSayisi);
-                    int puan = levelSayisi;
                     // LevelSayi only ever grows, so replaying an earlier level does not lower it.
-                    int puan2 = PlayerPrefs.GetInt("LevelSayi");
-                    if(puan > puan2)
+                    if(levelSayisi > PlayerPrefs.GetInt("LevelSayi"))
                         {
-                            PlayerPrefs.SetInt("LevelSayi",puan);
+                            PlayerPrefs.SetInt("LevelSayi",levelSayisi);
                         }
                     finalPara = false;
                 }
