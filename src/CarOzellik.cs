@@ -44,7 +44,7 @@ public class CarOzellik : MonoBehaviour {
 	private string isim3;
 	private string meString;
 	private string[] isimler = {"Emily","Mark","George","Hattie","Nikia","Milford","Alison","Maynard","Christopher","Sylvester","Jodi","Wisford","Lydia","Andled","Marina","Ferreira","Explasom","Barros","Gustanotests","Mateus","Pinto","Isaac","Sandid","Lauren","Natalie","Lucas","Laura","Abby","Cameron","Zachary","Olivia","Indiana","Pai","Shen","Jiao","Hsiung","Da-Xia","Cai","Bao","Hsiung","Shu","Senad","Bogumila","Ivanka","Renato","Daniel","Petr","Josef","Patricie","Rebecca","Mimir","Alfred","Hensbergen","Quintus","Dylan","Logan","Bradley","Millie","Callum","Declan","Sienna","Rezene","Tewelde","Goytiom","Michael","Temesgen","Ilkka","Kim","Mauno","Frans","Ari","Kalevi","Kalle","Atte","Lauri","Jarno","Topias","Oskari","Vallis","Melville","Huon","Carolos","Amaury","Marsilius","Raoul","Benoit","Ralph","Eggers","Ulrich","Dieter","Ralf","Hertzog","Benjamin","Freytag","Lukas","Thorsten","Kristian","Mario","Mike","Minik","Rasmussen","Ole","Timur","Lorinc","Szabados","Bagi","Salbergsson","Hlynur","Ulderico","Ricci","Orazio","Napolitani","Rinaldo","Romani","Alessio","Lombardi","Amaranto","Pierino","Siro","Aristide","Anacleto","Torak","Palkar","Kriz","Azhurlar","Demma","Vriloc","Korna","Zumorito","Steen","Kvalsund","Dorteas","Heien","Gautar","Smeland","Wysocki","Aron","Adamczyk","Izydor","Duda","Wiktor","Eldar","Boholyubov","Aksenov","Ignat","Bazhenov","Lucas","Repin","Hippolyte","Bykov","Mayor","Aksakov","Dominic","Fraser","Angus","Stewart","Roman","Ritchie","Keegan","Jamieson","Ivan","Neziraj","Anton","Stelio","Jakob","Nordin"};
-	private GameController max;
+	private GameController gameController;
 	private RCCUIController fren;
 
 	public ParticleEmitter[] duman = new ParticleEmitter[2];
@@ -62,9 +62,9 @@ public class CarOzellik : MonoBehaviour {
 		 ucuncu=GameObject.Find ("Ucuncu");
 		 dorduncu=GameObject.Find ("Dorduncu");
 		siralama=GameObject.Find ("ScoreTable");
-		max=GameObject.Find ("GameController").GetComponent<GameController>();
+		gameController=GameObject.Find ("GameController").GetComponent<GameController>();
 
-		if(max.careerLevel==true){
+		if(gameController.careerLevel==true){
 			sira1=birinciIsim.GetComponent<Text>();
 			sira2=ikinciIsim.GetComponent<Text>();
 			sira3=ucuncuIsim.GetComponent<Text>();
@@ -84,11 +84,11 @@ public class CarOzellik : MonoBehaviour {
 			}
 			
 			
-			meColor=max.meColor;
+			meColor=gameController.meColor;
 			        
-			farkliColor=max.farkliColor;
+			farkliColor=gameController.farkliColor;
 		}
-		else if(max.careerLevel==false){
+		else if(gameController.careerLevel==false){
 			birinciIsim.SetActive(false);
 			ikinciIsim.SetActive(false);
 			ucuncuIsim.SetActive(false);
@@ -138,7 +138,7 @@ public class CarOzellik : MonoBehaviour {
 		player3=0;
 		me=0;
 		// Fills the table with all four totals at zero before the first checkpoint.
-		if(max.careerLevel==true){
+		if(gameController.careerLevel==true){
 			SiralamaHesaplama();
 		}
 	}
@@ -146,7 +146,7 @@ public class CarOzellik : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(max.careerLevel==true){
+		if(gameController.careerLevel==true){
 			
 			DriftHesapla();
 
@@ -154,7 +154,7 @@ public class CarOzellik : MonoBehaviour {
 		}
 
 
-		else if(max.careerLevel==false){
+		else if(gameController.careerLevel==false){
 			// This is the sideways part of the velocity, the speed along the car's right axis,
 			// taken without sign. A car sliding left or right scores the same.
 			float driftSpeedForParticleEmitter = Mathf.Abs(Vector3.Dot(GetComponent<Rigidbody>().velocity, transform.right));
@@ -169,9 +169,9 @@ public class CarOzellik : MonoBehaviour {
 			}
 			
 			
-			if(driftSpeedForParticleEmitter>5 && max.pauseMenu.activeSelf==false && max.completeMenuFree.activeSelf==false){
-				max.driftScoreText.text=string.Empty+(int)driftScore;
-				max.driftScoreText.enabled=true;
+			if(driftSpeedForParticleEmitter>5 && gameController.pauseMenu.activeSelf==false && gameController.completeMenuFree.activeSelf==false){
+				gameController.driftScoreText.text=string.Empty+(int)driftScore;
+				gameController.driftScoreText.enabled=true;
 				driftZaman+=Time.deltaTime;
 				// driftZaman counts how long the current drift has lasted and picks the multiplier
 				// band: over 3 s shows "2x", over 5 s "3x", over 8 s "4x", over 10 s "5x" and over
@@ -189,7 +189,7 @@ public class CarOzellik : MonoBehaviour {
 					else {
 						driftScore+=1.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 					}
-					max.carpilarText.text="2x";
+					gameController.carpilarText.text="2x";
 				}
 				else if(driftZaman>5 && driftZaman <=8){
 					if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -201,7 +201,7 @@ public class CarOzellik : MonoBehaviour {
 					else {
 						driftScore+=1.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 					}
-					max.carpilarText.text="3x";
+					gameController.carpilarText.text="3x";
 				}
 				else if(driftZaman>8 && driftZaman <=10){
 					if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -213,7 +213,7 @@ public class CarOzellik : MonoBehaviour {
 					else {
 						driftScore+=2*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 					}
-					max.carpilarText.text="4x";
+					gameController.carpilarText.text="4x";
 				}
 				else if(driftZaman>10 && driftZaman <=12){
 					if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -225,7 +225,7 @@ public class CarOzellik : MonoBehaviour {
 					else {
 						driftScore+=2.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 					}
-					max.carpilarText.text="5x";
+					gameController.carpilarText.text="5x";
 				}
 				else if(driftZaman>12 ){
 					if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -237,7 +237,7 @@ public class CarOzellik : MonoBehaviour {
 					else {
 						driftScore+=3.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 					}
-					max.carpilarText.text="6x";
+					gameController.carpilarText.text="6x";
 				}
 				else{
 					if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -250,7 +250,7 @@ public class CarOzellik : MonoBehaviour {
 						driftScore+=1*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 					}
 					
-					max.carpilarText.text=string.Empty;
+					gameController.carpilarText.text=string.Empty;
 				}
 				
 				
@@ -259,18 +259,18 @@ public class CarOzellik : MonoBehaviour {
 			
 			
 			
-			else if(max.completeMenuFree.activeSelf){
-				if(max.freeOyunBitti){
+			else if(gameController.completeMenuFree.activeSelf){
+				if(gameController.freeOyunBitti){
 					me=me+driftScore;
 					driftScore=0;
-					max.driftScore=me;
+					gameController.driftScore=me;
 					
 					
 				}
 			}
 			else{
-				max.driftScoreText.enabled=false;
-				max.carpilarText.text=string.Empty;
+				gameController.driftScoreText.enabled=false;
+				gameController.carpilarText.text=string.Empty;
 			}
 			
 		} 
@@ -296,9 +296,9 @@ public class CarOzellik : MonoBehaviour {
 		}
 
 		// Scoring is suspended while the pause menu is active, but smoke is still updated above.
-		if(driftSpeedForParticleEmitter>8 && max.pauseMenu.activeSelf==false){
+		if(driftSpeedForParticleEmitter>8 && gameController.pauseMenu.activeSelf==false){
 			
-			max.driftScoreText.enabled=true;
+			gameController.driftScoreText.enabled=true;
 			driftZaman+=Time.deltaTime;
 			if(driftZaman>3 && driftZaman <=5){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -310,7 +310,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=1.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="2x";
+				gameController.carpilarText.text="2x";
 			}
 			else if(driftZaman>5 && driftZaman <=8){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -322,7 +322,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=1.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="3x";
+				gameController.carpilarText.text="3x";
 			}
 			else if(driftZaman>8 && driftZaman <=10){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -334,7 +334,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=2*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="4x";
+				gameController.carpilarText.text="4x";
 			}
 			else if(driftZaman>10 && driftZaman <=12){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -346,7 +346,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=2.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="5x";
+				gameController.carpilarText.text="5x";
 			}
 			else if(driftZaman>12){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -358,7 +358,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=3.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="6x";
+				gameController.carpilarText.text="6x";
 			}
 			else{
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -371,14 +371,14 @@ public class CarOzellik : MonoBehaviour {
 					driftScore+=1*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
 
-				max.carpilarText.text=string.Empty;
+				gameController.carpilarText.text=string.Empty;
 			}
 			
 			
 		}
-		else if(driftSpeedForParticleEmitter>7 && driftSpeedForParticleEmitter <=8 && max.pauseMenu.activeSelf==false){
+		else if(driftSpeedForParticleEmitter>7 && driftSpeedForParticleEmitter <=8 && gameController.pauseMenu.activeSelf==false){
 			
-			max.driftScoreText.enabled=true;
+			gameController.driftScoreText.enabled=true;
 			driftZaman+=Time.deltaTime;
 			// The middle band's time steps start at 2 s instead of 3 s.
 			if(driftZaman>2 && driftZaman <=4){
@@ -391,7 +391,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="2x";
+				gameController.carpilarText.text="2x";
 			}
 			else if(driftZaman>4 && driftZaman <=7){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -403,7 +403,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.75f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="3x";
+				gameController.carpilarText.text="3x";
 			}
 			else if(driftZaman>7 && driftZaman <=9){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -415,7 +415,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=1*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="4x";
+				gameController.carpilarText.text="4x";
 			}
 			else if(driftZaman>9 && driftZaman <=12){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -427,7 +427,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=1.25f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="5x";
+				gameController.carpilarText.text="5x";
 			}
 			else if(driftZaman>12){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -439,7 +439,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=1.75f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="6x";
+				gameController.carpilarText.text="6x";
 			}
 			else{
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -452,14 +452,14 @@ public class CarOzellik : MonoBehaviour {
 					driftScore+=0.3f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
 				
-				max.carpilarText.text=string.Empty;
+				gameController.carpilarText.text=string.Empty;
 			}
 			
 			
 		}
-		else if(driftSpeedForParticleEmitter>5 && driftSpeedForParticleEmitter <=7 && max.pauseMenu.activeSelf==false){
+		else if(driftSpeedForParticleEmitter>5 && driftSpeedForParticleEmitter <=7 && gameController.pauseMenu.activeSelf==false){
 			
-			max.driftScoreText.enabled=true;
+			gameController.driftScoreText.enabled=true;
 			driftZaman+=Time.deltaTime;
 			if(driftZaman>2 && driftZaman <=4){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -471,7 +471,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.2f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="2x";
+				gameController.carpilarText.text="2x";
 			}
 			else if(driftZaman>4 && driftZaman <=6){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -483,7 +483,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.4f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="3x";
+				gameController.carpilarText.text="3x";
 			}
 			else if(driftZaman>6 && driftZaman <=8){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -495,7 +495,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.5f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="4x";
+				gameController.carpilarText.text="4x";
 			}
 			else if(driftZaman>8 && driftZaman <=12){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -507,7 +507,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.6f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="5x";
+				gameController.carpilarText.text="5x";
 			}
 			else if(driftZaman>12){
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -519,7 +519,7 @@ public class CarOzellik : MonoBehaviour {
 				else {
 					driftScore+=0.8f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
-				max.carpilarText.text="6x";
+				gameController.carpilarText.text="6x";
 			}
 			else{
 				if( CarSelect.secilenArabaNo <4 && CarSelect.secilenArabaNo>2){
@@ -532,7 +532,7 @@ public class CarOzellik : MonoBehaviour {
 					driftScore+=0.15f*(CarSelect.secilenArabaNo-CarSelect.secilenArabaNo*0.5f);
 				}
 				
-				max.carpilarText.text=string.Empty;
+				gameController.carpilarText.text=string.Empty;
 			}
 			
 			
@@ -541,20 +541,20 @@ public class CarOzellik : MonoBehaviour {
 		
 		
 		
-		else if(max.pauseMenu.activeSelf==true){
-			max.driftScoreText.enabled=false;
+		else if(gameController.pauseMenu.activeSelf==true){
+			gameController.driftScoreText.enabled=false;
 			driftZaman+=Time.deltaTime;
 		}
 		
 		
 		
-		else if(driftSpeedForParticleEmitter<5 && max.pauseMenu.activeSelf==false){
-			max.driftScoreText.enabled=false;
-			max.carpilarText.text=string.Empty;
+		else if(driftSpeedForParticleEmitter<5 && gameController.pauseMenu.activeSelf==false){
+			gameController.driftScoreText.enabled=false;
+			gameController.carpilarText.text=string.Empty;
 		}
 		// This runs on every path, so the displayed number is always the integer part of the
 		// pending, unbanked drift score.
-		max.driftScoreText.text=string.Empty+(int)driftScore;
+		gameController.driftScoreText.text=string.Empty+(int)driftScore;
 	}
 	
 	void OnTriggerEnter(Collider other){
@@ -563,11 +563,11 @@ public class CarOzellik : MonoBehaviour {
 			// takes about 2.5 real seconds before GameOver runs.
 			Time.timeScale=0.2f;
 			Invoke("GameOver",0.5f);
-			max.driftScoreText.text=string.Empty;
-			max.carpilarText.text=string.Empty;
+			gameController.driftScoreText.text=string.Empty;
+			gameController.carpilarText.text=string.Empty;
 		}
 
-		if(max.careerLevel==true){
+		if(gameController.careerLevel==true){
 			
 			
 			// Checkpoint handling: the pending drift is banked and each rival gets one random
@@ -578,9 +578,9 @@ public class CarOzellik : MonoBehaviour {
 				driftScore=0;
 				
 				
-				player1+=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player2+=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player3+=Random.Range(max.randomScoreMin,max.randomScoreMax);
+				player1+=Random.Range(gameController.randomScoreMin,gameController.randomScoreMax);
+				player2+=Random.Range(gameController.randomScoreMin,gameController.randomScoreMax);
+				player3+=Random.Range(gameController.randomScoreMin,gameController.randomScoreMax);
 				
 				
 				SiralamaHesaplama ();
@@ -598,10 +598,10 @@ public class CarOzellik : MonoBehaviour {
 				driftScore=0;
 				// The controller receives the player's total before the rivals' final amounts are
 				// added.
-				max.driftScore=me;
-				player1+=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player2+=Random.Range(max.randomScoreMin,max.randomScoreMax);
-				player3+=Random.Range(max.randomScoreMin,max.randomScoreMax);
+				gameController.driftScore=me;
+				player1+=Random.Range(gameController.randomScoreMin,gameController.randomScoreMax);
+				player2+=Random.Range(gameController.randomScoreMin,gameController.randomScoreMax);
+				player3+=Random.Range(gameController.randomScoreMin,gameController.randomScoreMax);
 				
 				SiralamaHesaplama ();
 				
@@ -621,19 +621,19 @@ public class CarOzellik : MonoBehaviour {
 	void OnCollisionStay(Collision col){
 		if(col.gameObject.tag=="Road"){
 
-			if(max.careerLevel==true){
+			if(gameController.careerLevel==true){
 				me=me+driftScore;
 				driftScore=0;
 				driftZaman=0;
 			}
 
 
-			else if(max.careerLevel==false){
+			else if(gameController.careerLevel==false){
 				me=me+driftScore;
 				driftScore=0;
 				driftZaman=0;
 				// In free mode the banked total is shown in the second free score text.
-				max.freeDriftScore[1].text=string.Empty+(int)me;
+				gameController.freeDriftScore[1].text=string.Empty+(int)me;
 			}
 		}
 	

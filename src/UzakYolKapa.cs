@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class UzakYolKapa : MonoBehaviour {
-    GameController car;
+    GameController gameController;
     public float mesafeKacOlmali;//Yol arasi mesafeler
 
     public float [] ikiYolArasi; //mesafe miktari
@@ -14,15 +14,15 @@ public class UzakYolKapa : MonoBehaviour {
     // Use this for initialization
     void Start ()
     {
-        // GameController must be on this same object, or car stays null.
-        car = GetComponent<GameController>();//gamecontroller get component for controller 
+        // GameController must be on this same object, or gameController stays null.
+        gameController = GetComponent<GameController>();//gamecontroller get component for controller 
     }
 
     // Update is called once per frame
     void Update()
     {
 
-        Vector3 carAt = car.playerObj.transform.position;//aracın sonkonumunu güncelleit
+        Vector3 carAt = gameController.playerObj.transform.position;//aracın sonkonumunu güncelleit
 
         //Yol kapatma
         for (int i = 0; i < yolMesh.Length; i++)
