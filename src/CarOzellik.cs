@@ -588,7 +588,7 @@ public class CarOzellik : MonoBehaviour {
 				// The trigger collider is destroyed so this checkpoint can only count once.
 				Destroy (other.gameObject.GetComponent<Collider>());
 				// Hides the table after 4 seconds of scaled game time.
-				Invoke ("Chechkpoint",4);
+				Invoke ("Checkpoint",4);
 
 			}
 
@@ -638,7 +638,7 @@ public class CarOzellik : MonoBehaviour {
 		}
 	
 	}
-	void Chechkpoint(){
+	void Checkpoint(){
 		siralama.SetActive(false);
 	}
 	void Finish(){
